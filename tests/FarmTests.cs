@@ -11,7 +11,8 @@ public class FarmTests : GameTest
 		lion.gameObject.AddComponent<Animator>();
 		lion.gameObject.AddComponent<LionScript>().player = player.transform;
 		lion.goal = new[] { new GameObject("Waypoint").transform, new GameObject("Waypoint").transform };
-		lion.goal[1].position = new Vector3(5, 0, 0);
+		lion.goal[0].position = new Vector3(-5, 0, 0);
+		lion.goal[1].position = new Vector3(-5, 0, 5);
 		lion.Target = player.transform;
 		lion.uihandlerScript = ui;
 		LionAttacking range = Add<LionAttacking>("LionRange");
