@@ -16,8 +16,10 @@ public class MenuTests : GameTest
 		menu.CloseRateUs();
 		Assert.False(menu.RateusDialogue.activeSelf);
 		menu.PlayButtonOnClick();
-		Assert.Equal("SelectionSeen", Application.loadedLevelName);
 		Assert.NotNull(GameObject.Find("SelectionUi"));
+		Application.LoadLevel("MainMenue");
+		Add<MainMenueScript>("MainMenueScript").PlayButtonOnClick();
+		Assert.Equal("SelectionSeen", Application.loadedLevelName);
 	}
 
 	[Fact]

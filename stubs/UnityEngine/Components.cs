@@ -24,7 +24,7 @@ namespace UnityEngine
 		public int GetInteger(string name) { return parameters.TryGetValue(name, out object value) ? (int)value : 0; }
 	}
 
-	// Moves its object by its velocity after each FixedUpdate, then damps the velocity by drag; no gravity.
+	// After each FixedUpdate its velocity is damped by drag; nothing moves by itself and there is no gravity.
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity { get; set; }
@@ -39,7 +39,6 @@ namespace UnityEngine
 
 		internal void Step()
 		{
-			transform.position += velocity * Time.fixedDeltaTime;
 			velocity *= System.Math.Max(0, 1 - drag * Time.fixedDeltaTime);
 		}
 	}
