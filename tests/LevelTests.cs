@@ -136,14 +136,27 @@ public class LevelTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("SelectedLevel"));
 	}
 
+	static RaceWinning Finish(UIHandler ui)
+	{
+		RaceWinning finish = Add<RaceWinning>("Finish");
+		finish.uihandlerScript = ui;
+		Engine.Frame();
+		return finish;
+	}
+
+	static GameObject Rival()
+	{
+		GameObject rival = new GameObject("Rival");
+		rival.tag = "HorseRace";
+		return rival;
+	}
+
 	[Fact]
 	public void RaceCountsDownReleasesTheHorsesAndTheFirstRacerThroughDecides()
 	{
 		UIHandler ui = Demo(1);
 		HorseControlling horses = ui.horsecontrolingScript;
-		RaceWinning finish = Add<RaceWinning>("Finish");
-		finish.uihandlerScript = ui;
-		Engine.Frame();
+		RaceWinning finish = Finish(ui);
 		horses.RaceVS();
 		Run(1);
 		Assert.False(horses.race.transform.GetChild(0).gameObject.activeSelf);
@@ -154,9 +167,7 @@ public class LevelTests : GameTest
 		Assert.True(horses.A_HorseAnimator.GetBool("RaceStart"));
 		Run(3);
 		Assert.False(horses.race.activeSelf);
-		GameObject rival = new GameObject("Rival");
-		rival.tag = "HorseRace";
-		Enter(finish, rival);
+		Enter(finish, Rival());
 		Enter(finish, GameObject.FindGameObjectWithTag("player"));
 		Run(1.6f);
 		Assert.True(ui.GameFailDialogue.activeSelf);
@@ -167,13 +178,9 @@ public class LevelTests : GameTest
 	public void ThePlayerFirstThroughWinsOneAndAHalfSecondsLater()
 	{
 		UIHandler ui = Demo(1);
-		RaceWinning finish = Add<RaceWinning>("Finish");
-		finish.uihandlerScript = ui;
-		Engine.Frame();
+		RaceWinning finish = Finish(ui);
 		Enter(finish, GameObject.FindGameObjectWithTag("player"));
-		GameObject rival = new GameObject("Rival");
-		rival.tag = "HorseRace";
-		Enter(finish, rival);
+		Enter(finish, Rival());
 		Run(1.4f);
 		Assert.False(ui.GameCompleteDialogue.activeSelf);
 		Run(0.2f);

@@ -58,16 +58,23 @@ public class PlayerTests : GameTest
 		return controller.target.velocity.z;
 	}
 
-	[Fact]
-	public void RunToggleSwitchesTheFarmersSpeedOnLevelThree()
+	// The run toggle on the given level, with its two buttons; the farmer's starts hidden.
+	static RunFastFarmer RunFast(int level, ThirdPersonController controller)
 	{
-		PlayerPrefs.SetInt("SelectedLevel", 3);
-		ThirdPersonController controller = Player();
+		PlayerPrefs.SetInt("SelectedLevel", level);
 		RunFastFarmer run = Add<RunFastFarmer>("RunFastFarmer");
 		run.thirdpersoncontrollerScript = controller;
 		run.HorseRuningButton = new GameObject("HorseRunButton");
 		run.FarmerRunnigButton = new GameObject("FarmerRunButton");
 		run.FarmerRunnigButton.SetActive(false);
+		return run;
+	}
+
+	[Fact]
+	public void RunToggleSwitchesTheFarmersSpeedOnLevelThree()
+	{
+		ThirdPersonController controller = Player();
+		RunFastFarmer run = RunFast(3, controller);
 		Engine.Frame();
 		Assert.True(run.FarmerRunnigButton.activeSelf);
 		Assert.Equal(0.35f, controller.speed);
@@ -82,13 +89,8 @@ public class PlayerTests : GameTest
 	[Fact]
 	public void LevelSixSwapsTheRunButtonsKeepsRunningSpeedAndSpeedsUpAfterFiveSeconds()
 	{
-		PlayerPrefs.SetInt("SelectedLevel", 6);
 		ThirdPersonController controller = Player();
-		RunFastFarmer run = Add<RunFastFarmer>("RunFastFarmer");
-		run.thirdpersoncontrollerScript = controller;
-		run.HorseRuningButton = new GameObject("HorseRunButton");
-		run.FarmerRunnigButton = new GameObject("FarmerRunButton");
-		run.FarmerRunnigButton.SetActive(false);
+		RunFastFarmer run = RunFast(6, controller);
 		Add<Speedcontroller>("Speed").thirdpersoncontrollerScript = controller;
 		Run(1.1f);
 		Assert.False(run.HorseRuningButton.activeSelf);
