@@ -124,7 +124,7 @@ namespace UnityEngine
 				if (script.started && script.enabled && script.gameObject.activeInHierarchy) Call(script, method);
 		}
 
-		internal static MethodInfo Method(System.Type type, string name, int parameterCount)
+		static MethodInfo Method(System.Type type, string name, int parameterCount)
 		{
 			if (!methods.TryGetValue((type, name, parameterCount), out MethodInfo found))
 			{
@@ -136,8 +136,8 @@ namespace UnityEngine
 			return found;
 		}
 
-		// Runs a script's method; what it throws is logged and the frame goes on.
-		internal static void Call(Component target, string method, params object[] args)
+		// Runs a script's method, if it has one; what it throws is logged and the frame goes on.
+		internal static bool Call(Component target, string method, params object[] args)
 		{
 			MethodInfo found = Method(target.GetType(), method, args.Length);
 			try
@@ -148,6 +148,7 @@ namespace UnityEngine
 			{
 				Debug.LogError(e.InnerException);
 			}
+			return found != null;
 		}
 	}
 

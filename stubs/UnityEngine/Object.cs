@@ -86,11 +86,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component component in components.ToArray())
-				if (component is MonoBehaviour && Engine.Method(component.GetType(), methodName, args.Length) != null)
-				{
-					received = true;
-					Engine.Call(component, methodName, args);
-				}
+				if (component is MonoBehaviour && Engine.Call(component, methodName, args)) received = true;
 			if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
