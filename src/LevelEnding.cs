@@ -61,7 +61,8 @@ public class LevelEnding : MonoBehaviour {
  
     void Update()
     {
-        JumpButton.SetActive(false);
+        if (PlayerPrefs.GetInt("SelectedLevel") != 3)
+            JumpButton.SetActive(false);
     }
     
     /// <summary>

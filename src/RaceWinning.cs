@@ -18,12 +18,14 @@ public class RaceWinning : MonoBehaviour {
 		
         if(HorseWin)
         {
-            // The UI call runs 1.5 seconds after the flag is seen set.
+            // The UI call runs 1.5 seconds after the flag is seen set, once.
             Invoke("Gamefail",1.5f);
+            HorseWin = false;
         }
         if (YouWin)
         {
             Invoke("Gamecomplet", 1.5f);
+            YouWin = false;
         }
 	}
 

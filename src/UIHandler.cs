@@ -169,11 +169,7 @@ public class UIHandler : MonoBehaviour
 
     public void GameCompleteNextButtonClick()
     {
-        int LevNo = PlayerPrefs.GetInt("SelectedLevel");
-        if (LevNo < 3)
-        {
-            PlayerPrefs.SetInt("SelectedLevel", PlayerPrefs.GetInt("SelectedLevel") - 1);
-        }
+        // GameComplete has already advanced SelectedLevel to the next level.
         MASHApplication.LoadLevel("DemoScene");
         Time.timeScale = 1;
     }

@@ -230,6 +230,7 @@ public class FarmTests : GameTest
 			GameObject dude = Player().gameObject;
 			Engine.Frame();
 			Assert.False(ending.OwnCam.activeSelf || ending.Rider.activeSelf);
+			Assert.Equal(level == 3, ending.JumpButton.activeSelf);
 			Enter(ending, dude);
 			Assert.False(ending.Arrows.activeSelf || dude.transform.GetChild(0).gameObject.activeSelf);
 			Assert.False(dude.transform.GetChild(level == 2 ? 1 : 3).gameObject.activeSelf);

@@ -134,6 +134,8 @@ public class LevelTests : GameTest
 		ui.GameComplete();
 		Assert.Equal(3, PlayerPrefs.GetInt("UnlockedLevels"));
 		Assert.Equal(2, PlayerPrefs.GetInt("SelectedLevel"));
+		ui.GameCompleteNextButtonClick();
+		Assert.Equal(2, PlayerPrefs.GetInt("SelectedLevel"));
 	}
 
 	static RaceWinning Finish(UIHandler ui)
@@ -172,6 +174,9 @@ public class LevelTests : GameTest
 		Run(1.6f);
 		Assert.True(ui.GameFailDialogue.activeSelf);
 		Assert.False(ui.GameCompleteDialogue.activeSelf);
+		ui.ReSumeee();
+		Run(0.1f);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
