@@ -49,109 +49,109 @@ public class SecondCamScript : MonoBehaviour {
 		{
 			if(LevelInd == 0 || LevelInd == 1)
 			{
-				Cal1On();
+				FirstCamOn();
 			}
 			else if(LevelInd == 2 || LevelInd == 6)
 			{
-				Cal3On();
+				ThirdCamOn();
 			}
 			else if(LevelInd == 3)
 			{
-				Cal4On();
+				FourthCamOn();
 			}
 			else if(LevelInd == 4)
 			{
-				Cal5On();
+				FifthCamOn();
 			}
 			else if(LevelInd == 5)
 			{
-				Cal5On();
+				FifthCamOn();
 			}
 			else if(LevelInd == 7)
 			{
-				Cal9On();
+				EighthCamOn();
 			}
 		}
 		else if(Chek)
 		{
 			if(LevelInd == 0 || LevelInd == 1)
 			{
-				Cal1Off();
+				FirstCamOff();
 			}
 			else if(LevelInd == 2 || LevelInd == 6)
 			{
-				Cal3Off();
+				ThirdCamOff();
 			}
 			else if(LevelInd == 3)
 			{
-				Cal4Off();
+				FourthCamOff();
 			}
 			else if(LevelInd == 4)
 			{
-				Cal5Off();
+				FifthCamOff();
 			}
 			else if(LevelInd == 5)
 			{
-				Cal5Off();
+				FifthCamOff();
 			}
 			else if(LevelInd == 7)
 			{
-				CalEightOff();
+				EighthCamOff();
 			}
 		}
 	}
 
-	void Cal1On()
+	void FirstCamOn()
 	{
 		CamInFirstSecongLevl.SetActive (true);
 		Chek = true;
 	}
 
-	void Cal1Off()
+	void FirstCamOff()
 	{
 		CamInFirstSecongLevl.SetActive (false);
 		Chek = false;
 	}
 
-	void Cal3On()
+	void ThirdCamOn()
 	{
 		CamInThirdLevel.SetActive (true);
 		Chek = true;
 	}
 
-	void Cal3Off()
+	void ThirdCamOff()
 	{
 		CamInThirdLevel.SetActive (false);
 		Chek = false;
 	}
-	void Cal4On()
+	void FourthCamOn()
 	{
 		CamInFourthLevl.SetActive (true);
 		Chek = true;
 	}
-	void Cal4Off()
+	void FourthCamOff()
 	{
 		CamInFourthLevl.SetActive (false);
 		Chek = false;
 	}
-	void Cal5On()
+	void FifthCamOn()
 	{
 		CamInFifthLevl.SetActive (true);
 		Chek = true;
 	}
 
-	void Cal5Off()
+	void FifthCamOff()
 	{
 		CamInFifthLevl.SetActive (false);
 		Chek = false;
 	}
-	void Cal9On()
+	void EighthCamOn()
 	{
 		CamInEighthLev.SetActive (true);
 		Chek = true;
 	}
 	
-	void CalEightOff()
+	void EighthCamOff()
 	{
 		CamInEighthLev.SetActive (false);
 		Chek = false;
