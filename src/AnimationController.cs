@@ -71,25 +71,25 @@ public class AnimationController : MonoBehaviour {
 	{
 		// The int upper bound is exclusive, so the value is 1 to 6. Each value resets attack to 0
 		// after its own delay.
-		int AnimationClips = Random.Range (1, 7);  
-		target.SetInteger ("attack", AnimationClips); 
-		Debug.Log ("Random Attack Number is " + AnimationClips);
-		if (AnimationClips == 1) {
+		int attackNumber = Random.Range (1, 7);  
+		target.SetInteger ("attack", attackNumber); 
+		Debug.Log ("Random Attack Number is " + attackNumber);
+		if (attackNumber == 1) {
 			Invoke ("StopAttack", 2.09f);
 		}
-		if (AnimationClips == 2) {
+		if (attackNumber == 2) {
 			Invoke ("StopAttack", 1.02f);
 		}
-		if (AnimationClips == 3) {
+		if (attackNumber == 3) {
 			Invoke ("StopAttack", 2.22f);
 		}
-		if (AnimationClips == 4) {
+		if (attackNumber == 4) {
 			Invoke ("StopAttack", 1.14f);
 		}
-		if (AnimationClips == 5) {
+		if (attackNumber == 5) {
 			Invoke ("StopAttack", 1.14f);
 		}
-		if (AnimationClips == 6) {
+		if (attackNumber == 6) {
 			Invoke ("StopAttack", 2.10f);
 		}
 	}

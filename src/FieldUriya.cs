@@ -7,7 +7,7 @@ public class FIeldUriya : MonoBehaviour {
 	public Animator cartAnimator;
 	public GameObject Gobar;
 	public GameObject dropingGobargettingPosintion;
-	bool cal;
+	bool dropPending;
     public GameObject HelpingArrows;
     public GameObject HomeTriger;
     public ThirdPersonController thirdpesoncontrollerScript;
@@ -20,8 +20,8 @@ public class FIeldUriya : MonoBehaviour {
         HomeTriger.SetActive(false);
         Gobar.SetActive(false);
 		HelpingArrows.SetActive (true);
-		// cal ensures the drop sequence runs only once.
-		cal = true;
+		// dropPending ensures the drop sequence runs only once.
+		dropPending = true;
        
 
 	}
@@ -37,7 +37,7 @@ public class FIeldUriya : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		
-		if (cal == true && other.gameObject.name == "Dude") {
+		if (dropPending == true && other.gameObject.name == "Dude") {
 			// The player is kept so GobarCaling can re-enable its controller 2 s later.
 			player = other.gameObject;
 			Joystick.SetActive(false);
@@ -52,10 +52,10 @@ public class FIeldUriya : MonoBehaviour {
 	
 	void GobarCaling()
 	{
-		if (cal == true) {
+		if (dropPending == true) {
 			Gobar.transform.position = dropingGobargettingPosintion.transform.position;
 			Gobar.SetActive (true);
-			cal = false;
+			dropPending = false;
 			// Control returns after the drop. The home trigger then opens, and speed is set to
 			// 0.7.
 			player.gameObject.GetComponent<ThirdPersonController> ().enabled = true;

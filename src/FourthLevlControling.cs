@@ -9,7 +9,7 @@ public class FourthLevlControling : MonoBehaviour {
     public ThirdPersonController thirdpersoncontrollerScript;
     public GameObject FarmerRunWithDogButton;
     bool run;
-    bool b = false;
+    bool isRunning = false;
     public GameObject SecondScriptOfRunning;
   
 
@@ -39,11 +39,11 @@ public class FourthLevlControling : MonoBehaviour {
     {
         // Speed is reapplied every frame, so a speed set elsewhere in levels 2 and 3 is
         // overwritten on the next frame.
-        if(b == true)
+        if(isRunning == true)
         {
             Run();
         }
-        if(b == false)
+        if(isRunning == false)
         {
             Walk();
         }
@@ -117,13 +117,13 @@ public class FourthLevlControling : MonoBehaviour {
     /// </summary>
     public void FarmerRunningWithDog()
     {
-        if (b == false)
+        if (isRunning == false)
         {
-            b = true;
+            isRunning = true;
         }
         else
         {
-            b = false;
+            isRunning = false;
         }
         
     }

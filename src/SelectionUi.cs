@@ -27,10 +27,10 @@ public class SelectionUi : MonoBehaviour
 	{
 		// PlayerPrefs.GetInt returns 0 for a missing key, so 0 means first launch; the key is then
 		// set to 1.
-		int Okee = PlayerPrefs.GetInt("Chek");                           //  this  is used to check whther the  app is started the first time or not
-		if(Okee == 0){PlayerPrefs.SetInt("Chek", 1);}
+		int launchCheck = PlayerPrefs.GetInt("Chek");                           //  this  is used to check whther the  app is started the first time or not
+		if(launchCheck == 0){PlayerPrefs.SetInt("Chek", 1);}
 		
-		Debug.Log(Okee);
+		Debug.Log(launchCheck);
 		
 		//Initialisation of the Level Data
 		LevelMissions = new GameObject[MissionsGO.transform.childCount];

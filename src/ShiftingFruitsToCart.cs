@@ -11,10 +11,10 @@ public class ShiftingFruitsToCart : MonoBehaviour {
 
 	void Awake ()
 	{
-		int level1 = PlayerPrefs.GetInt("SelectedLevel");
+		int selLev = PlayerPrefs.GetInt("SelectedLevel");
 		
 		// The map point is kept only on level 7; elsewhere it is destroyed.
-		if(level1!=7)
+		if(selLev!=7)
 		{
 			Destroy(MapPointt);
 		}

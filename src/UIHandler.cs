@@ -31,7 +31,7 @@ public class UIHandler : MonoBehaviour
 
     public GameObject TockriToShow;
     public GameObject MapPointOfTockr;
-    bool updatLevCmplChk = true;
+    bool levelCompleteCheck = true;
     // Use this for initialization
 
     void Start()
@@ -90,13 +90,13 @@ public class UIHandler : MonoBehaviour
         if (GameCompleteDialogue.activeSelf) return;
         AdInitializer.ShowGameCompleteScreenAdd();
         int LevelNo = PlayerPrefs.GetInt("SelectedLevel");
-        int UnlckedLev = PlayerPrefs.GetInt("UnlockedLevels");
+        int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
 
         // Unlocks only when the furthest unlocked level is completed, capped at 4: completing 2
         // unlocks 3, completing 4 keeps 4.
-        if (LevelNo == UnlckedLev)
+        if (LevelNo == unlockedLevels)
         {
-            PlayerPrefs.SetInt("UnlockedLevels", UnlckedLev + 1);
+            PlayerPrefs.SetInt("UnlockedLevels", unlockedLevels + 1);
             if (LevelNo >= 3)
             {
                 PlayerPrefs.SetInt("UnlockedLevels", 4);
@@ -220,10 +220,10 @@ public class UIHandler : MonoBehaviour
     void Update()
     {
         // The flag makes completion trigger only once after 7 catches.
-        if (CountOfFruitCatching >= 7 && updatLevCmplChk)
+        if (CountOfFruitCatching >= 7 && levelCompleteCheck)
         {
             GameComplete();
-            updatLevCmplChk = false;
+            levelCompleteCheck = false;
         }
 
     }

@@ -17,7 +17,7 @@ public class levelhandling : MonoBehaviour
 	public GameObject cart;
 	
 	public GameObject jumpButon;
-	int newFruit;
+	int loadedBaskets;
 	
 	public UIHandler UihandlerScript;	
 	void Start ()
@@ -34,7 +34,7 @@ public class levelhandling : MonoBehaviour
 	}
 	/// <summary>
 	/// Matches on the exact object name; a name not listed leaves the basket where it is and
-	/// newFruit unchanged.
+	/// loadedBaskets unchanged.
 	/// </summary>
 	public void ShitingFruitsToCart()
 	{
@@ -51,7 +51,7 @@ public class levelhandling : MonoBehaviour
 		TockriOfFruit.transform.localPosition = new Vector3 ( -0.2f,1.101f,-0.437f);
 		TockriOfFruit.transform.localEulerAngles = new Vector3(10.159f,262.444f,358.366f);
 		
-			newFruit++;
+			loadedBaskets++;
 		}
 		if(TockriOfFruit.name=="Apples")
 		{
@@ -60,7 +60,7 @@ public class levelhandling : MonoBehaviour
 			TockriOfFruit.transform.localPosition = new Vector3(0.13f,1.117f,0.788f);
 			TockriOfFruit.transform.localEulerAngles = new Vector3 (360.1f,176.95f, 349.147f);
 		
-			newFruit++;
+			loadedBaskets++;
 		}
 		if(TockriOfFruit.name=="RedChillii")
 		{
@@ -68,7 +68,7 @@ public class levelhandling : MonoBehaviour
 		
 			TockriOfFruit.transform.localPosition = new Vector3 (0.637f,1.288f, -0.492f);
 			TockriOfFruit.transform.localEulerAngles = new Vector3(7.92f, 259.36f,352.515f);
-		newFruit++;
+		loadedBaskets++;
 		}
 		
 		if(TockriOfFruit.name=="Tomatoes")
@@ -77,7 +77,7 @@ public class levelhandling : MonoBehaviour
 		
 			TockriOfFruit.transform.localPosition = new Vector3 (1.38f,1.42f,0.65f);
 			TockriOfFruit.transform.localEulerAngles = new Vector3 (357.822f,169.72f,349.336f);
-		newFruit++;
+		loadedBaskets++;
 		}
 		// "Tomtoes" is a separate basket from "Tomatoes" and has its own slot in the cart.
 		if(TockriOfFruit.name=="Tomtoes")
@@ -87,7 +87,7 @@ public class levelhandling : MonoBehaviour
 		
 		TockriOfFruit.transform.localPosition = new Vector3 (2.81f,1.7f,-0.86f);
 		TockriOfFruit.transform.localEulerAngles = new Vector3 (355.2f,28.02f,9.68f);
-		newFruit++;
+		loadedBaskets++;
 		
 	}
 		if(TockriOfFruit.name=="Pumpkins")
@@ -96,7 +96,7 @@ public class levelhandling : MonoBehaviour
 		
 		TockriOfFruit.transform.localPosition = new Vector3 ( 3.05f,1.64f,0.64f);
 		TockriOfFruit.transform.localEulerAngles = new Vector3(349.58f,13.6f,3.17f);
-		newFruit++;
+		loadedBaskets++;
 		}
 		if(TockriOfFruit.name=="Fruits")
 		{
@@ -104,7 +104,7 @@ public class levelhandling : MonoBehaviour
 		
 		TockriOfFruit.transform.localPosition = new Vector3 ( -0.765f,1.008f,0.068f);
 		TockriOfFruit.transform.localEulerAngles = new Vector3(3.68f,341.6f,10.25f);
-		newFruit++;
+		loadedBaskets++;
 		}
 		
 	}
@@ -113,8 +113,8 @@ public class levelhandling : MonoBehaviour
 	bool UpdateHandlingCheck = true;
 	void Update ()
 	{
-		int cocc = cart.transform.childCount;
-		Debug.Log(cocc+" ^^^^^^^^^^^^^");
+		int cartChildCount = cart.transform.childCount;
+		Debug.Log(cartChildCount+" ^^^^^^^^^^^^^");
 		
 		if(cart.transform.childCount+1 != cart.transform.childCount)
 		{
@@ -123,7 +123,7 @@ public class levelhandling : MonoBehaviour
 		
 		
 		// 14 counts every cart child, including ones that were there before any basket was loaded.
-		if(cocc >= 14)
+		if(cartChildCount >= 14)
 		{
 			// Makes sure GameComplete runs once even though the count stays at 14 or more on later
 			// frames.
