@@ -91,7 +91,6 @@ public class EnemyHandling:MonoBehaviour
 
 	int RandomNumber ()
 	{ 
-		int RandomNumber = Random.Range (0, goal.Length);
-		return RandomNumber;
+		return Random.Range (0, goal.Length);
 	}
 }

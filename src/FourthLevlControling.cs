@@ -51,7 +51,6 @@ public class FourthLevlControling : MonoBehaviour {
 
 
 
-       int  value = PlayerPrefs.GetInt("SelectedLevel");
       
         float SpeedofFarmer = FarmerAnimator.GetFloat("speed");
         Debug.Log("************ "+SpeedofFarmer);

@@ -17,7 +17,7 @@ public class MapPoint : MonoBehaviour {
 
            // The prefab needs a MidPoint component. It links the player, found by the "player"
            // tag, to this map point.
-           MidPoint midPointInstance =  MapPointMidPointInstance.GetComponent<MidPoint>() as MidPoint;
+           MidPoint midPointInstance =  MapPointMidPointInstance.GetComponent<MidPoint>();
 
            midPointInstance.Player = GameObject.FindGameObjectWithTag("player");
 

@@ -6,7 +6,6 @@ public class OnCollisionEnterr : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        Animator anim = gameObject.GetComponent<Animator>();
     }
 
     void OnCollisionEnter(Collision coll)

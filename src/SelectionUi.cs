@@ -125,7 +125,6 @@ public class SelectionUi : MonoBehaviour
 	{   
 		// Saved so the game scene can read which level to set up.
 		PlayerPrefs.SetInt("SelectedLevel", SelectedLevelNo);
-		int chalmk = PlayerPrefs.GetInt("SelectedLevel");
 		
 		MASHApplication.LoadLevel ("DemoScene");
 		// Restores normal time so a scale left at 0 does not freeze play.

@@ -39,7 +39,6 @@ public class levelhandling : MonoBehaviour
 	public void ShitingFruitsToCart()
 	{
 		
-		int childCouount = cart.transform.childCount;
 		
 		
 		
